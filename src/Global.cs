@@ -128,6 +128,8 @@ namespace ISIM
             public static ChatForm chatForm;
             public static PreferencesForm preferencesForm;
             public static Dictionary<string, ShowDialogs.MessageDialog> messageDialogList = new Dictionary<string, ShowDialogs.MessageDialog>();
+            public static Dictionary<string, FileTransferringDialog> fileTransferringDialogList = new Dictionary<string, FileTransferringDialog>();
+            public static Dictionary<string, IncommingCallDialog> incommingCallDialogList = new Dictionary<string, IncommingCallDialog>();
         }
 
         public static class SingleInstance
@@ -663,8 +665,8 @@ namespace ISIM
             }
 
             /// <summary>
-            /// Returns the end of the conversation file, starting just after the last rowsCount
-            /// newlines. It returns "" if the file cannot be read.
+            /// Returns the last rowsCount lines of the conversation file, starting just after the
+            /// newline before them. It returns "" if the file cannot be read.
             /// </summary>
             public static string LoadConversation(string chatId, int rowsCount = 10)
             {
@@ -683,7 +685,7 @@ namespace ISIM
                         int count = 0;
                         long position = -1;
 
-                        while (count < rowsCount)
+                        while (count <= rowsCount)
                         {
                             // Seeking before the start of the file throws. Undoing the last
                             // decrement then points at byte 0, so short files are returned whole.
@@ -698,14 +700,16 @@ namespace ISIM
                             if (prevChar == (Convert.ToInt32('\n')))
                             {
                                 // Each saved entry ends in a newline, so the final newline is
-                                // counted too. For "a\nb\n" with rowsCount 1, the scan stops at
-                                // offset -2 and returns "b\n".
+                                // counted too. For "a\nb\n" with rowsCount 1, the scan stops after
+                                // the newline at offset -3 and returns "b\n".
                                 count++;
                             }
                             position--;
                         }
 
-                        sr.BaseStream.Seek(position, SeekOrigin.End);
+                        // After a full scan the last newline read sits two bytes after position, and
+                        // the text starts just after it.
+                        sr.BaseStream.Seek(count > rowsCount ? position + 2 : position, SeekOrigin.End);
                         conversation = sr.ReadToEnd();
                     }
                 }
@@ -1176,7 +1180,19 @@ namespace ISIM
                 }
             }
 
-            
+            /// <summary>
+            /// Answers a ringing Skype call by joining the conversation's live session.
+            /// </summary>
+            public static void AnswerCall(ISIMContact contact)
+            {
+                (contact.contactObject as SkypeContact.ContactObject).conversation.JoinLiveSession();
+            }
+
+            public static void EndCall(ISIMContact contact)
+            {
+                (contact.contactObject as SkypeContact.ContactObject).conversation.LeaveLiveSession();
+            }
+
             public static void Migrate()
             {
             }

@@ -9,6 +9,8 @@ namespace ISIM
         {
             public static string userJid = "";
             public static string password = "";
+            public static string port = "5222";
+            public static string boshUrl = "http://localhost:5280/http-bind";
         }
         public static class Facebook
         {

@@ -38,19 +38,19 @@ namespace ISIM
 
             // Translate takes each designer text as its lookup key, so every translated control's
             // designer text must match a resource key.
-            this.Text = Translation.Translator.Translate(this.Text);
+            this.Text = Global.LangManager.Translate(this.Text);
 
-            OkBtn.Text = Translation.Translator.Translate(OkBtn.Text);
-            CancelBtn.Text = Translation.Translator.Translate(CancelBtn.Text);
+            OkBtn.Text = Global.LangManager.Translate(OkBtn.Text);
+            CancelBtn.Text = Global.LangManager.Translate(CancelBtn.Text);
 
-            tabStartup.Text = Translation.Translator.Translate(tabStartup.Text);
-            tabLang.Text = Translation.Translator.Translate(tabLang.Text);
+            tabStartup.Text = Global.LangManager.Translate(tabStartup.Text);
+            tabLang.Text = Global.LangManager.Translate(tabLang.Text);
 
-            groupBoxStartupOptions.Text = Translation.Translator.Translate(groupBoxStartupOptions.Text);
-            AutoConnectChBox.Text = Translation.Translator.Translate(AutoConnectChBox.Text);
-            AutoStartupChBox.Text = Translation.Translator.Translate(AutoStartupChBox.Text);
+            groupBoxStartupOptions.Text = Global.LangManager.Translate(groupBoxStartupOptions.Text);
+            AutoConnectChBox.Text = Global.LangManager.Translate(AutoConnectChBox.Text);
+            AutoStartupChBox.Text = Global.LangManager.Translate(AutoStartupChBox.Text);
 
-            groupBoxFont.Text = Translation.Translator.Translate(groupBoxFont.Text);
+            groupBoxFont.Text = Global.LangManager.Translate(groupBoxFont.Text);
 		}
 		
 		

@@ -115,6 +115,12 @@ namespace ISIM
             set;
         }
 
+        public bool elisActive
+        {
+            get;
+            set;
+        }
+
         public CallStatus callStatus
         {
             get;
