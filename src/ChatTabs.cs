@@ -78,6 +78,7 @@ namespace ISIM
             conversation = new ConversationRTB();
             conversation.Dock = DockStyle.Fill;
             conversation.ReadOnly = true;
+            conversation.BackColor = SystemColors.Window;
             input = new TextBox();
             input.Dock = DockStyle.Bottom;
             input.Multiline = true;

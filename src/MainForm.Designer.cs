@@ -57,6 +57,8 @@ namespace ISIM
             this.checkForUpdatesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportBugMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contactListView = new System.Windows.Forms.ListView();
+            this.nameColumnHeader = new System.Windows.Forms.ColumnHeader();
+            this.rowHeightImageList = new System.Windows.Forms.ImageList(this.components);
             this.contactMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.blockMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.favouriteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -224,7 +226,10 @@ namespace ISIM
             // 
             // contactListView
             // 
+            this.contactListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.nameColumnHeader});
             this.contactListView.ContextMenuStrip = this.contactMenu;
+            this.contactListView.FullRowSelect = true;
             this.contactListView.Dock = System.Windows.Forms.DockStyle.Fill;
             favouriteListViewGroup.Name = "favouriteListViewGroup";
             onlineListViewGroup.Name = "onlineListViewGroup";
@@ -238,11 +243,20 @@ namespace ISIM
             this.contactListView.Name = "contactListView";
             this.contactListView.OwnerDraw = true;
             this.contactListView.Size = new System.Drawing.Size(234, 437);
+            this.contactListView.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
+            this.contactListView.SmallImageList = this.rowHeightImageList;
             this.contactListView.TabIndex = 1;
-            this.contactListView.TileSize = new System.Drawing.Size(210, 36);
-            this.contactListView.View = System.Windows.Forms.View.Tile;
+            this.contactListView.View = System.Windows.Forms.View.Details;
             this.contactListView.DrawItem += new System.Windows.Forms.DrawListViewItemEventHandler(this.contactListView_DrawItem);
             this.contactListView.DoubleClick += new System.EventHandler(this.contactListView_DoubleClick);
+            // 
+            // nameColumnHeader
+            // 
+            this.nameColumnHeader.Width = 210;
+            // 
+            // rowHeightImageList: its images are never drawn; their height sets the rows' height.
+            // 
+            this.rowHeightImageList.ImageSize = new System.Drawing.Size(1, 36);
             // 
             // contactMenu
             // 
@@ -307,6 +321,8 @@ namespace ISIM
         #endregion
 
         public System.Windows.Forms.ListView contactListView;
+        private System.Windows.Forms.ColumnHeader nameColumnHeader;
+        private System.Windows.Forms.ImageList rowHeightImageList;
         private System.Windows.Forms.MenuStrip mainMenuStrip;
         private System.Windows.Forms.ToolStripMenuItem mainMenuItem;
         private System.Windows.Forms.ToolStripMenuItem protocolsMenuItem;
