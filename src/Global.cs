@@ -319,10 +319,7 @@ namespace ISIM
                         ElisCore.IQPokydRespond(contact, message);
                     }
                 }
-                else
-                {
-                    ElisCore.AutoRespond(contact, ((from == Global.myNick) || (from == Global.ISIM)));
-                }
+                ElisCore.AutoRespond(contact, ((from == Global.myNick) || (from == Global.ISIM)));
             }
 
             /// <summary>
@@ -426,7 +423,7 @@ namespace ISIM
                         if (Global.userSpecialList["remindWhenAvailable"].Contains(id) && (aContact.availability == Global.Availability.Offline) && (availability != Global.Availability.Offline))
                         {
                             Global.userSpecialList["remindWhenAvailable"].Remove(id);
-                            AddChatMessage(aContact, Global.LangManager.Translate("contactIsAvailable"), DateTime.Now, Global.ISIM);
+                            AddChatMessage(aContact, string.Format(Global.LangManager.Translate("contactIsAvailable"), Global.Converter.GetRenamedContactName(aContact)), DateTime.Now, Global.ISIM);
                         }
 
                         // The old availability is overwritten only after the reminder check above,
@@ -835,8 +832,13 @@ namespace ISIM
 
                 Global.OpenForms.mainForm.Invoke((MethodInvoker)delegate
                 {
-                    // The presence goes only to the accounts held by mainForm (fb, gt, icq). Each
-                    // is skipped while it has no connection object.
+                    // The presence goes to every account held by mainForm (jabber, fb, gt, icq).
+                    // Each is skipped while it has no connection object.
+                    if (Global.OpenForms.mainForm.jabber != null && Global.OpenForms.mainForm.jabber.xmppClient != null)
+                    {
+                        Global.OpenForms.mainForm.jabber.xmppClient.Send(xmppAvailability);
+                    }
+
                     if (Global.OpenForms.mainForm.fb != null && Global.OpenForms.mainForm.fb.xmppClient != null)
                     {
                         Global.OpenForms.mainForm.fb.xmppClient.Send(xmppAvailability);
