@@ -363,9 +363,13 @@ namespace ISIM
             new ProtocolsForm().ShowDialog(this);
         }
 
+        /// <summary>
+        /// Not modal: the form closes itself by Dispose, which under Mono would leave the other
+        /// windows disabled after ShowDialog.
+        /// </summary>
         void preferencesMenuItem_Click(object sender, EventArgs e)
         {
-            new PreferencesForm().ShowDialog(this);
+            new PreferencesForm().Show(this);
         }
 
         /// <summary>

@@ -21,12 +21,16 @@ namespace ISIM.Tests
 
         static App()
         {
-            Global.appRunPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            Global.appRunPath = Path.GetDirectoryName(typeof(App).Assembly.Location) + Path.DirectorySeparatorChar;
             Global.appDataFolder = Path.Combine(Path.GetTempPath(), "isim-tests-" + Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(Global.appDataFolder);
             Environment.SetEnvironmentVariable("XMPP_HOST", "localhost");
             Servers("start");
-            AppDomain.CurrentDomain.ProcessExit += delegate { Servers("stop"); };
+            AppDomain.CurrentDomain.ProcessExit += delegate
+            {
+                Servers("stop");
+                Directory.Delete(Global.appDataFolder, true);
+            };
         }
 
         static void Servers(string command)
@@ -64,6 +68,7 @@ namespace ISIM.Tests
                 Application.Run(Global.OpenForms.mainForm);
             });
             uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.IsBackground = true;
             uiThread.Start();
             Assert.True(shown.WaitOne(30000), "the main window did not show");
         }

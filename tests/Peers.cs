@@ -45,7 +45,7 @@ namespace ISIM.Tests
             return WaitFor(presences, match, what);
         }
 
-        static T WaitFor<T>(List<T> list, Func<T, bool> match, string what)
+        internal static T WaitFor<T>(List<T> list, Func<T, bool> match, string what)
         {
             DateTime end = DateTime.Now.AddSeconds(15);
             while (true)
@@ -66,6 +66,33 @@ namespace ISIM.Tests
         public void Dispose()
         {
             connection.Close();
+        }
+    }
+
+    /// <summary>
+    /// user2 (UIN 100002) on the ICQ stand-in server, as another program would be.
+    /// </summary>
+    public class IcqPeer : IDisposable
+    {
+        public readonly IcqSharp.Session session = new IcqSharp.Session("100002", "password");
+        readonly List<IcqSharp.Base.Message> messages = new List<IcqSharp.Base.Message>();
+
+        public IcqPeer()
+        {
+            session.Messaging.MessageReceived += message => { lock (messages) messages.Add(message); };
+            session.Connect();
+            session.Status = IcqSharp.Base.Status.Online;
+            Assert.True(session.IsConnected);
+        }
+
+        public IcqSharp.Base.Message WaitForMessage(Func<IcqSharp.Base.Message, bool> match, string what)
+        {
+            return XmppPeer.WaitFor(messages, match, what);
+        }
+
+        public void Dispose()
+        {
+            session.Disconnect();
         }
     }
 }
