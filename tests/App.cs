@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -90,7 +91,15 @@ namespace ISIM.Tests
                 }
                 Global.OpenForms.mainForm.Close();
             });
-            uiThread.Join(30000);
+            WaitForExit();
+        }
+
+        /// <summary>
+        /// Waits until the main window has closed and its thread has ended.
+        /// </summary>
+        public static void WaitForExit()
+        {
+            Assert.True(uiThread.Join(30000), "the main window did not close");
             Global.OpenForms.mainForm = null;
         }
 
@@ -181,6 +190,30 @@ namespace ISIM.Tests
                     form.Controls.Find(fields[i].Replace("Name", "Password").Replace("Email", "Password").Replace("Uin", "Password"), true)[0].Text = fields[i + 1] == "" ? "" : password;
                 }
                 ((Button)form.Controls.Find("connectButton", true)[0]).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Selects the contact in the list and clicks an item of its contact menu.
+        /// </summary>
+        public static void ClickContactMenu(string id, string menuItemName)
+        {
+            Ui(() => Item(id).Selected = true);
+            Click(menuItemName);
+        }
+
+        /// <summary>
+        /// Presses a button of the message box that is open and gives back its texts.
+        /// </summary>
+        public static string AnswerMessageBox(string button)
+        {
+            Form box = WaitForForm(f => f.Modal && !f.Controls.OfType<TextBox>().Any(), "a message box");
+            return Ui(() =>
+            {
+                string texts = string.Join("\n", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+                box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+                return texts;
             });
         }
 

@@ -40,6 +40,14 @@ namespace ISIM.Tests
             return WaitFor(messages, match, what);
         }
 
+        public int CountMessages(Func<Message, bool> match)
+        {
+            lock (messages)
+            {
+                return messages.Count(match);
+            }
+        }
+
         public Presence WaitForPresence(Func<Presence, bool> match, string what)
         {
             return WaitFor(presences, match, what);
