@@ -31,7 +31,7 @@ namespace ISIM
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             System.Windows.Forms.ListViewGroup favouriteListViewGroup = new System.Windows.Forms.ListViewGroup("favourite", System.Windows.Forms.HorizontalAlignment.Left);
-            System.Windows.Forms.ListViewGroup onlineListViewGroup = new System.Windows.Forms.ListViewGroup("online", System.Windows.Forms.HorizontalAlignment.Left);
+            System.Windows.Forms.ListViewGroup onlineListViewGroup = new System.Windows.Forms.ListViewGroup("back", System.Windows.Forms.HorizontalAlignment.Left);
             System.Windows.Forms.ListViewGroup offlineListViewGroup = new System.Windows.Forms.ListViewGroup("offline", System.Windows.Forms.HorizontalAlignment.Left);
             this.mainMenuStrip = new System.Windows.Forms.MenuStrip();
             this.mainMenuItem = new System.Windows.Forms.ToolStripMenuItem();

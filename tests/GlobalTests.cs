@@ -68,7 +68,7 @@ namespace ISIM.Tests
         }
 
         [Fact]
-        public void AwayReachesTheJabberContactsToo()
+        public void AwayAndInvisibleReachTheJabberContactsToo()
         {
             using (XmppPeer peer = new XmppPeer("localhost"))
             {
@@ -77,7 +77,11 @@ namespace ISIM.Tests
                 App.Click("awayMenuItem");
                 App.Answer("");
                 peer.WaitForPresence(p => p.From.Bare == "user1@localhost" && p.Show == ShowType.away, "user1 away");
+                App.Click("invisibleMenuItem");
+                peer.WaitForPresence(p => p.From.Bare == "user1@localhost" && p.Type == PresenceType.unavailable, "user1 gone invisible");
                 App.Click("onlineMenuItem");
+                peer.Send("user1@localhost", "still there?");
+                App.Until(() => Global.ISIMFunctions.LoadConversation("user2@localhost", 1).Contains("still there?"), "a message after invisible");
             }
         }
     }
