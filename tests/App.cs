@@ -26,6 +26,7 @@ namespace ISIM.Tests
             Global.appDataFolder = Path.Combine(Path.GetTempPath(), "isim-tests-" + Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(Global.appDataFolder);
             Environment.SetEnvironmentVariable("XMPP_HOST", "localhost");
+            Application.EnableVisualStyles();
             Servers("start");
             AppDomain.CurrentDomain.ProcessExit += delegate
             {
