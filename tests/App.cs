@@ -218,6 +218,16 @@ namespace ISIM.Tests
             });
         }
 
+        /// <summary>
+        /// Empties the Protocols window and connects: every account is disconnected and its
+        /// contacts leave the list.
+        /// </summary>
+        public static void LogOut()
+        {
+            LogIn();
+            Until(() => Main.jabber == null && Main.fb == null && Main.gt == null && Main.icq == null && Main.contactListView.Items.Count == 0, "logged out");
+        }
+
         public static ContactListViewItem Item(string id)
         {
             return Ui(() => Main.contactListView.Items[id] as ContactListViewItem);

@@ -28,8 +28,7 @@ namespace ISIM.Tests
             peer.Dispose();
             gmailPeer.Dispose();
             App.Ui(() => { if (Global.OpenForms.chatForm != null) Global.OpenForms.chatForm.Close(); });
-            App.LogIn();
-            App.Until(() => App.Main.contactListView.Items.Count == 0, "logged out");
+            App.LogOut();
         }
 
         static ChatTabPage Tab(string id)

@@ -13,8 +13,7 @@ namespace ISIM.Tests
     {
         public void Dispose()
         {
-            App.LogIn();
-            App.Until(() => App.Main.contactListView.Items.Count == 0, "logged out");
+            App.LogOut();
         }
 
         [Fact]

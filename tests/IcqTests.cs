@@ -12,8 +12,7 @@ namespace ISIM.Tests
     {
         public void Dispose()
         {
-            App.LogIn();
-            App.Until(() => App.Main.icq == null && App.Main.contactListView.Items.Count == 0, "logged out");
+            App.LogOut();
         }
 
         [Fact]
@@ -25,8 +24,7 @@ namespace ISIM.Tests
             App.Answer("100002");
             App.Until(() => App.Main.contactListView.Items.ContainsKey("100002"), "the added UIN");
 
-            App.LogIn();
-            App.Until(() => App.Main.contactListView.Items.Count == 0, "logged out");
+            App.LogOut();
             App.LogIn(icq: "100001");
             App.Until(() => App.Main.contactListView.Items.ContainsKey("100002"), "the UIN listed again at login");
             Assert.Equal("user2", App.Item("100002").contact.name);

@@ -18,8 +18,7 @@ namespace ISIM.Tests
         public void Dispose()
         {
             Global.ChangeISIMsettings("autoConnect", "False");
-            App.LogIn();
-            App.Until(() => App.Main.contactListView.Items.Count == 0, "logged out");
+            App.LogOut();
             Global.ISIMFunctions.DeleteLogin();
         }
 

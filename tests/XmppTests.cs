@@ -15,8 +15,7 @@ namespace ISIM.Tests
     {
         public void Dispose()
         {
-            App.LogIn();
-            App.Until(() => App.Main.jabber == null && App.Main.fb == null && App.Main.gt == null && App.Main.contactListView.Items.Count == 0, "logged out");
+            App.LogOut();
             Global.settingsDictionary["ISIMsettings"].Remove("jabberXmppPort");
         }
 

@@ -30,7 +30,29 @@ namespace agsXMPP.protocol.client
         }
     }
 
-    public class Message : Element
+    /// <summary>
+    /// What messages, presences and iqs have in common: who sends them and to whom.
+    /// </summary>
+    public abstract class Stanza : Element
+    {
+        protected Stanza(string tagName) : base(tagName)
+        {
+        }
+
+        public Jid From
+        {
+            get { return GetAttribute("from"); }
+            set { SetAttribute("from", value); }
+        }
+
+        public Jid To
+        {
+            get { return GetAttribute("to"); }
+            set { SetAttribute("to", value); }
+        }
+    }
+
+    public class Message : Stanza
     {
         internal Message() : base("message")
         {
@@ -44,18 +66,6 @@ namespace agsXMPP.protocol.client
             To = to;
             Type = type;
             Body = body;
-        }
-
-        public Jid From
-        {
-            get { return GetAttribute("from"); }
-            set { SetAttribute("from", value); }
-        }
-
-        public Jid To
-        {
-            get { return GetAttribute("to"); }
-            set { SetAttribute("to", value); }
         }
 
         public MessageType Type
@@ -83,22 +93,10 @@ namespace agsXMPP.protocol.client
         }
     }
 
-    public class Presence : Element
+    public class Presence : Stanza
     {
         public Presence() : base("presence")
         {
-        }
-
-        public Jid From
-        {
-            get { return GetAttribute("from"); }
-            set { SetAttribute("from", value); }
-        }
-
-        public Jid To
-        {
-            get { return GetAttribute("to"); }
-            set { SetAttribute("to", value); }
         }
 
         public PresenceType Type
@@ -120,7 +118,7 @@ namespace agsXMPP.protocol.client
         }
     }
 
-    public class IQ : Element
+    public class IQ : Stanza
     {
         public IQ() : base("iq")
         {
@@ -130,18 +128,6 @@ namespace agsXMPP.protocol.client
         {
             get { return GetAttribute("id"); }
             set { SetAttribute("id", value); }
-        }
-
-        public Jid From
-        {
-            get { return GetAttribute("from"); }
-            set { SetAttribute("from", value); }
-        }
-
-        public Jid To
-        {
-            get { return GetAttribute("to"); }
-            set { SetAttribute("to", value); }
         }
 
         public IqType Type
