@@ -65,11 +65,6 @@ namespace agsXMPP
         public IqGrabber IqGrabber { get; private set; }
 
         /// <summary>
-        /// The full JID the server bound for this connection.
-        /// </summary>
-        public Jid MyJID { get; private set; }
-
-        /// <summary>
         /// Connects to XMPP_HOST when that is set, else to Server, and logs in. Blocks until the
         /// session has started or the login has failed.
         /// </summary>
@@ -222,7 +217,6 @@ namespace agsXMPP
                 LoginFailed(iq);
                 return;
             }
-            MyJID = iq.SelectElement("bind").GetTag("jid");
             if ((bool)needsSession)
             {
                 IQ session = new IQ();
