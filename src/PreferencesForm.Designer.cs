@@ -233,7 +233,7 @@ namespace ISIM
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "PreferencesForm";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "preferences";
             this.Load += new System.EventHandler(this.PreferencesFormLoad);
             this.tabControl.ResumeLayout(false);
