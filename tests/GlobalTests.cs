@@ -21,8 +21,7 @@ namespace ISIM.Tests
         {
             using (XmppPeer peer = new XmppPeer("gmail.com"))
             {
-                string photo = Convert.ToBase64String(File.ReadAllBytes(Global.appRunPath + "graphics/awayIcon.png"));
-                peer.connection.Send("<iq type='set' id='vc1'><vCard xmlns='vcard-temp'><FN>Petr</FN><PHOTO><TYPE>image/png</TYPE><BINVAL>" + photo + "</BINVAL></PHOTO></vCard></iq>");
+                peer.PublishVcard("Petr");
                 App.LogIn(google: "user1@gmail.com");
                 App.Until(() => App.Main.contactListView.Items.ContainsKey("user2@gmail.com") && App.Item("user2@gmail.com").Text == "Petr", "the vCard name");
                 Global.LangManager.SetLanguage("cs-CZ");
@@ -48,7 +47,7 @@ namespace ISIM.Tests
                     App.Click("autoRespondMenuItem");
                     App.Click("onlineMenuItem");
                     Global.settingsDictionary["contactNames"].Remove("user2@gmail.com");
-                    peer.connection.Send("<iq type='set' id='vc2'><vCard xmlns='vcard-temp'/></iq>");
+                    peer.PublishVcard(null);
                 }
             }
         }

@@ -30,6 +30,15 @@ namespace ISIM.Tests
             Assert.Equal(XmppConnectionState.SessionStarted, connection.XmppConnectionState);
         }
 
+        /// <summary>
+        /// Publishes user2's vCard with this full name and a picture; null clears it.
+        /// </summary>
+        public void PublishVcard(string fullName)
+        {
+            string photo = Convert.ToBase64String(System.IO.File.ReadAllBytes(Global.appRunPath + "graphics/awayIcon.png"));
+            connection.Send("<iq type='set' id='vcard'><vCard xmlns='vcard-temp'>" + (fullName == null ? "" : "<FN>" + fullName + "</FN><PHOTO><TYPE>image/png</TYPE><BINVAL>" + photo + "</BINVAL></PHOTO>") + "</vCard></iq>");
+        }
+
         public void Send(string to, string text)
         {
             connection.Send(new Message(new Jid(to), MessageType.chat, text));

@@ -39,8 +39,7 @@ namespace ISIM.Tests
         {
             using (XmppPeer peer = new XmppPeer("gmail.com"))
             {
-                string photo = Convert.ToBase64String(File.ReadAllBytes(Global.appRunPath + "graphics/onlineIcon.png"));
-                peer.connection.Send("<iq type='set' id='vc1'><vCard xmlns='vcard-temp'><FN>Petr Novák</FN><PHOTO><TYPE>image/png</TYPE><BINVAL>" + photo + "</BINVAL></PHOTO></vCard></iq>");
+                peer.PublishVcard("Petr Novák");
                 App.LogIn(google: "user1@gmail.com");
                 try
                 {
@@ -50,7 +49,7 @@ namespace ISIM.Tests
                 finally
                 {
                     Global.settingsDictionary["contactNames"].Remove("user2@gmail.com");
-                    peer.connection.Send("<iq type='set' id='vc2'><vCard xmlns='vcard-temp'/></iq>");
+                    peer.PublishVcard(null);
                 }
             }
         }
