@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using agsXMPP.protocol.client;
 using Xunit;
