@@ -25,6 +25,11 @@ namespace ISIM
             }
             if (selectTab)
             {
+                // Selecting the tab that is already selected, such as the first one, raises no event.
+                if (SelectedTab == TabPages[contact.id])
+                {
+                    OnSelectedIndexChanged(EventArgs.Empty);
+                }
                 SelectedTab = TabPages[contact.id];
             }
         }

@@ -370,11 +370,12 @@ namespace ISIM
             /// <summary>
             /// Adds a contact to the list once per id. The list key is contact.id, which
             /// ContactListViewItem is expected to set, because the Items[contact.id] lookups below
-            /// depend on it.
+            /// depend on it. Invoke returns only once the contact is listed, so a presence handed
+            /// on after it finds the id.
             /// </summary>
             public static void AddContact(ISIMContact contact)
             {
-                Global.OpenForms.mainForm.BeginInvoke((MethodInvoker)delegate
+                Global.OpenForms.mainForm.Invoke((MethodInvoker)delegate
                 {
                     if (!Global.OpenForms.mainForm.contactListView.Items.ContainsKey(contact.id))
                     {

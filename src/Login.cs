@@ -1,7 +1,8 @@
 namespace ISIM
 {
     /// <summary>
-    /// Login data for each network, held as static strings in memory. Each field starts out empty.
+    /// Login data for each network, held as static strings in memory. Each field starts out empty,
+    /// except Jabber's port and boshUrl, which have defaults.
     /// </summary>
     public static class Login
     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -56,8 +57,8 @@ namespace ISIM
                         Global.OpenForms.mainForm.jabberDisconnect();
 
                         // Contacts of this protocol are dropped so the list holds no contacts from
-                        // the previous account.
-                        foreach (ContactListViewItem contactListItem in Global.OpenForms.mainForm.contactListView.Items)
+                        // the previous account. The loop walks a copy, as each Remove changes the list.
+                        foreach (ContactListViewItem contactListItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items))
                             if(contactListItem.contact.protocol =="jabber")
                                 contactListItem.Remove();
 
@@ -85,7 +86,7 @@ namespace ISIM
                     {
                         Global.OpenForms.mainForm.fbDisconnect();
 
-                        foreach (ContactListViewItem contactListItem in Global.OpenForms.mainForm.contactListView.Items)
+                        foreach (ContactListViewItem contactListItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items))
                             if (contactListItem.contact.protocol == "facebook")
                                 contactListItem.Remove();
 
@@ -106,7 +107,7 @@ namespace ISIM
                     {
                         Global.OpenForms.mainForm.gtDisconnect();
 
-                        foreach (ContactListViewItem contactListItem in Global.OpenForms.mainForm.contactListView.Items)
+                        foreach (ContactListViewItem contactListItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items))
                             if (contactListItem.contact.protocol == "gtalk")
                                 contactListItem.Remove();
 
@@ -129,7 +130,7 @@ namespace ISIM
                     {
                         Global.OpenForms.mainForm.icqDisconnect();
 
-                        foreach (ContactListViewItem contactListItem in Global.OpenForms.mainForm.contactListView.Items)
+                        foreach (ContactListViewItem contactListItem in new ArrayList(Global.OpenForms.mainForm.contactListView.Items))
                             if (contactListItem.contact.protocol == "ICQ")
                                 contactListItem.Remove();
 

@@ -27,18 +27,30 @@ namespace ISIM.Tests
             Directory.CreateDirectory(Global.appDataFolder);
             Environment.SetEnvironmentVariable("XMPP_HOST", "localhost");
             Application.EnableVisualStyles();
-            Servers("start");
+            // Servers left running by the README's start hold the ports; the tests run their own
+            // in the data folder, apart from the ICQ contact lists that the user's runs built.
+            Servers("stop", null);
+            Servers("start", Global.appDataFolder);
             AppDomain.CurrentDomain.ProcessExit += delegate
             {
-                Servers("stop");
+                Servers("stop", Global.appDataFolder);
                 Directory.Delete(Global.appDataFolder, true);
             };
         }
 
-        static void Servers(string command)
+        /// <summary>
+        /// Runs stubs/servers.sh with its folder; null is the script's own default.
+        /// </summary>
+        static void Servers(string command, string folder)
         {
             string script = Path.GetFullPath(Path.Combine(Global.appRunPath, "..", "..", "..", "..", "stubs", "servers.sh"));
-            Process process = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\" " + command) { UseShellExecute = false });
+            ProcessStartInfo info = new ProcessStartInfo("bash", "\"" + script + "\" " + command) { UseShellExecute = false };
+            info.EnvironmentVariables.Remove("ISIM_SERVERS_DIR");
+            if (folder != null)
+            {
+                info.EnvironmentVariables["ISIM_SERVERS_DIR"] = folder;
+            }
+            Process process = Process.Start(info);
             process.WaitForExit();
             Assert.Equal(0, process.ExitCode);
         }

@@ -20,13 +20,16 @@ namespace ISIM.Tests
         {
             App.LogIn(icq: "100001");
             App.Until(() => App.Main.icq != null && App.Main.icq.isConnected, "the ICQ login");
-            App.Click("quickAddMenuItem");
-            App.Answer("100002");
-            App.Until(() => App.Main.contactListView.Items.ContainsKey("100002"), "the added UIN");
+            foreach (string uin in new[] { "100002", "100003" })
+            {
+                App.Click("quickAddMenuItem");
+                App.Answer(uin);
+                App.Until(() => App.Main.contactListView.Items.ContainsKey(uin), "the added UIN");
+            }
 
             App.LogOut();
             App.LogIn(icq: "100001");
-            App.Until(() => App.Main.contactListView.Items.ContainsKey("100002"), "the UIN listed again at login");
+            App.Until(() => App.Main.contactListView.Items.ContainsKey("100002") && App.Main.contactListView.Items.ContainsKey("100003"), "the UINs listed again at login");
             Assert.Equal("user2", App.Item("100002").contact.name);
         }
 
@@ -40,6 +43,8 @@ namespace ISIM.Tests
             using (IcqPeer peer = new IcqPeer())
             {
                 App.Until(() => App.GroupOf("100002") == "onlineListViewGroup", "user2 online");
+                peer.session.Status = Status.Invisible;
+                App.Until(() => App.GroupOf("100002") == "offlineListViewGroup", "user2 invisible, shown offline");
 
                 peer.session.Messaging.SendTypingNotification(new Contact("100001"), TypingNotification.Typing);
                 App.Until(() => App.Item("100002").contact.isComposingMessage, "the typing mark");

@@ -38,6 +38,7 @@ namespace ISIM.Tests
                 typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(App.Main.contactListView, new object[] { EventArgs.Empty });
             });
             App.Until(() => Global.OpenForms.chatForm != null && Global.OpenForms.chatForm.chatTabs.SelectedTab.Name == user2, "the chat tab");
+            Assert.Equal("user2", App.Ui(() => Global.OpenForms.chatForm.Text));
             App.Ui(() => Global.OpenForms.chatForm.Close());
         }
 

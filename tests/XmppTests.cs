@@ -92,5 +92,23 @@ namespace ISIM.Tests
             Assert.Equal(5299, App.Main.jabber.xmppClient.Port);
             App.Ui(() => Global.OpenForms.messageDialogList["jabber_login_failed"].Close());
         }
+
+        [Fact]
+        public void StatusChangeAfterAFailedLoginReachesTheAccountsThatLoggedIn()
+        {
+            Global.ChangeISIMsettings("jabberXmppPort", "5299");
+            using (XmppPeer peer = new XmppPeer("gmail.com"))
+            {
+                App.LogIn(jabber: "user1@localhost", google: "user1@gmail.com");
+                App.Until(() => Global.OpenForms.messageDialogList.ContainsKey("jabber_login_failed"), "the failed login dialog");
+                App.Until(() => App.GroupOf("user2@gmail.com") == "onlineListViewGroup", "the Google Talk login");
+                App.Ui(() => Global.OpenForms.messageDialogList["jabber_login_failed"].Close());
+                App.Click("dndMenuItem");
+                App.Answer("");
+                peer.WaitForPresence(p => p.From.Bare == "user1@gmail.com" && p.Show == ShowType.dnd, "user1 in DND");
+                App.Click("onlineMenuItem");
+                peer.WaitForPresence(p => p.From.Bare == "user1@gmail.com" && p.Show == ShowType.chat, "user1 online again");
+            }
+        }
     }
 }

@@ -33,16 +33,25 @@ namespace agsXMPP.Net
             stream = client.GetStream();
         }
 
+        /// <summary>
+        /// Drops the text while the connection is not open, or once it has closed.
+        /// </summary>
         internal void Send(string xml)
         {
             if (stream == null)
             {
-                throw new InvalidOperationException("Not connected");
+                return;
             }
             byte[] data = Encoding.UTF8.GetBytes(xml);
-            lock (sendLock)
+            try
             {
-                stream.Write(data, 0, data.Length);
+                lock (sendLock)
+                {
+                    stream.Write(data, 0, data.Length);
+                }
+            }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException)
+            {
             }
         }
 

@@ -5,7 +5,8 @@
 # Protocol: UTF-8 lines, fields split by tabs; in a field \\, \t, \n, \r stand for backslash, tab, LF, CR.
 #   client: LOGIN uin password | STATUS status | ADD uin | MSG uin text | TYPING uin notification
 #   server: OK | FAIL | CONTACT who | STATUS who | MSG who unixtime text | TYPING who notification
-#   where who is the three fields uin, nickname, status (a Status name such as Online or Offline).
+#   where who is the three fields uin, nickname, status (a Status name such as Online or Offline;
+#   an Invisible account is sent as Offline).
 import json, os, re, socketserver, sys, threading, time
 
 here = os.path.dirname(os.path.abspath(__file__))
@@ -35,7 +36,8 @@ def unescape(s):
 
 def who(uin):
     nickname = accounts[uin][1] if uin in accounts else uin
-    return [uin, nickname, online[uin].status if uin in online else "Offline"]
+    status = online[uin].status if uin in online else "Offline"
+    return [uin, nickname, "Offline" if status == "Invisible" else status]
 
 
 def save_lists():
