@@ -82,13 +82,7 @@ namespace agsXMPP
         public void Close()
         {
             socket.Closed = true;
-            try
-            {
-                socket.Send("</stream:stream>");
-            }
-            catch (Exception)
-            {
-            }
+            socket.Send("</stream:stream>");
             socket.Close();
             XmppConnectionState = XmppConnectionState.Disconnected;
         }
