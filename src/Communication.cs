@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Threading;
@@ -163,6 +164,11 @@ namespace ISIM
             Console.WriteLine("IQ Pokyd byl zaveden - debug message");
         }
 
+        /// <summary>
+        /// Each reply runs on a thread of its own, so the calls take turns: the current directory
+        /// belongs to the whole process.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public String buildReply(String recieved)
         {
             String oldDirectory = Directory.GetCurrentDirectory();
@@ -174,19 +180,20 @@ namespace ISIM
 
         /// <summary>
         /// An AccessViolationException from the plugin's exit call is caught, so the library is
-        /// always freed.
+        /// always freed and the old directory restored.
         /// </summary>
         public void finish()
         {
+            String oldDirectory = Directory.GetCurrentDirectory();
             try
             {
-                String oldDirectory = Directory.GetCurrentDirectory();
                 Directory.SetCurrentDirectory(Global.appRunPath + "plugins");
                 EXIT();
                 Directory.SetCurrentDirectory(oldDirectory);
             }
             catch (AccessViolationException)
             {
+                Directory.SetCurrentDirectory(oldDirectory);
                 Console.WriteLine("Chyba při čištění paměti IQ pokydu");               
             }
             FreeLibrary(iq_dll);

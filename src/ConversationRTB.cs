@@ -82,7 +82,7 @@ namespace ISIM
             int j;
             for (int i = 1; i <= 3; ++i)
             {
-                j = 0;
+                j = lastAppendIndex;
                 while ((j = Text.IndexOf("[color:" + i + "]", j)) != -1)
                 {
                     try

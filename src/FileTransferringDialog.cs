@@ -45,7 +45,7 @@ namespace ISIM
             this.transferInfo = transferInfo;
             this.Text = Global.Converter.GetRenamedContactName(transferInfo.P_PARTNER_HANDLE, transferInfo.P_PARTNER_DISPNAME);
             this.fileNameLabel.Text = transferInfo.P_FILENAME;
-            this.fileSizeLabel.Text = Global.Converter.FormatSize(int.Parse(transferInfo.P_FILESIZE));
+            this.fileSizeLabel.Text = Global.Converter.FormatSize(long.Parse(transferInfo.P_FILESIZE));
             this.transferStatusLabel.Text = transferInfo.P_STATUS.ToString();
         }
 
@@ -75,7 +75,7 @@ namespace ISIM
             }
             this.transferProgress.Value = percentages;
             // Shows "transferred/total (rate/s )".
-            this.fileSizeLabel.Text = Global.Converter.FormatSize(int.Parse(this.transferInfo.P_BYTESTRANSFERRED)) + "/" + Global.Converter.FormatSize(int.Parse(this.transferInfo.P_FILESIZE)) + " (" + Global.Converter.FormatSize((int)this.transferInfo.P_BYTESPERSECOND) + "/s )";
+            this.fileSizeLabel.Text = Global.Converter.FormatSize(long.Parse(this.transferInfo.P_BYTESTRANSFERRED)) + "/" + Global.Converter.FormatSize(long.Parse(this.transferInfo.P_FILESIZE)) + " (" + Global.Converter.FormatSize((int)this.transferInfo.P_BYTESPERSECOND) + "/s )";
             this.transferStatusLabel.Text = this.transferInfo.P_STATUS.ToString();
         }
 

@@ -172,19 +172,20 @@ namespace ISIM
                     // If chat form not exist - open it
                     if (Global.OpenForms.chatForm == null)
                     {
+                        bool adopted = false;
                         // Invoke is synchronous, so the lock is held until the form exists. This
                         // also means the call blocks if it runs on a thread that mainForm's UI
                         // thread is waiting on.
                         Global.OpenForms.mainForm.Invoke((MethodInvoker)delegate
                         {
                             // A ChatForm may already be open while the static reference is null.
-                            // It is adopted here, and the recursive call then takes the add-tab
-                            // branch. The lock is re-entrant on the same thread, so this does not
-                            // deadlock.
+                            // It is adopted here, and the recursive call after the Invoke then
+                            // takes the add-tab branch. It runs on the thread that holds the lock,
+                            // which is re-entrant, so this does not deadlock.
                             if (Application.OpenForms.OfType<ChatForm>().Any())
                             {
                                 Global.OpenForms.chatForm = Application.OpenForms.OfType<ChatForm>().First();
-                                OpenChatForm(contact, selectTab);
+                                adopted = true;
                                 return;
                             }
 
@@ -223,6 +224,10 @@ namespace ISIM
                                 }
                             }
                         });
+                        if (adopted)
+                        {
+                            OpenChatForm(contact, selectTab);
+                        }
                     }
                     else
                     {
@@ -469,8 +474,8 @@ namespace ISIM
 
 
             /// <summary>
-            /// Toggles the block: a contact not in bannedList is added with the given reason (which
-            /// may be null), and a contact already in it is removed.
+            /// Toggles the block: a contact not in bannedList is added with the given reason (a null
+            /// one is stored as empty), and a contact already in it is removed.
             /// </summary>
             public static void BlockContact(ISIMContact contact, string message = null)
             {
@@ -478,7 +483,7 @@ namespace ISIM
                 {
                     if (!Global.settingsDictionary["bannedList"].ContainsKey(contact.id))
                     {
-                        Global.settingsDictionary["bannedList"].Add(contact.id, message);
+                        Global.settingsDictionary["bannedList"].Add(contact.id, message ?? "");
                     }
                     else
                     {
@@ -587,14 +592,17 @@ namespace ISIM
                                 {
                                     ISIMContact aContact = (Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact;
 
-                                    // The vCard full name becomes the shown name only when the
-                                    // user has not set a custom name and the full name is not
-                                    // blank.
-                                    if ((!Global.settingsDictionary["contactNames"].ContainsKey(contactId)) && (vc.Fullname.Replace(" ","").Length > 0))
+                                    // A missing or blank vCard full name leaves the contact's
+                                    // name as it is. Otherwise it becomes the shown name only when
+                                    // the user has not set a custom name.
+                                    if (vc.Fullname != null && vc.Fullname.Replace(" ","").Length > 0)
                                     {
-                                        RenameContact((Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact, vc.Fullname.ToString());
+                                        if (!Global.settingsDictionary["contactNames"].ContainsKey(contactId))
+                                        {
+                                            RenameContact((Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact, vc.Fullname.ToString());
+                                        }
+                                        (Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact.name = vc.Fullname;
                                     }
-                                    (Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact.name = vc.Fullname;
                                 }
                                 Global.OpenForms.mainForm.Refresh();
                             });
@@ -620,7 +628,10 @@ namespace ISIM
                     try
                     {
                         chatId = TextEdit.RemoveInvalidCharactersFromFileName(chatId);
-                        avatar.GetThumbnailImage(50, 50, null, IntPtr.Zero).Save(Global.appDataFolder + "cache" + Path.DirectorySeparatorChar + chatId + "_avatar.png", System.Drawing.Imaging.ImageFormat.Png);
+                        using (Image thumbnail = avatar.GetThumbnailImage(50, 50, null, IntPtr.Zero))
+                        {
+                            thumbnail.Save(Global.appDataFolder + "cache" + Path.DirectorySeparatorChar + chatId + "_avatar.png", System.Drawing.Imaging.ImageFormat.Png);
+                        }
                     }
                     catch (System.Runtime.InteropServices.ExternalException)
                     {
@@ -1401,9 +1412,9 @@ namespace ISIM
             }
             /// <summary>
             /// Uses 1024 steps rounded to two decimals. For example, 1536 gives log base 1024 of
-            /// about 1.06, so order 1 and "1.5 kB". An int can reach at most order 3 (GB).
+            /// about 1.06, so order 1 and "1.5 kB". A long can reach at most order 6 (EB).
             /// </summary>
-            public static string FormatSize(int size)
+            public static string FormatSize(long size)
             {
                 if (size <= 0)
                 {
@@ -1446,8 +1457,9 @@ namespace ISIM
                 {
                     // dwTime and TickCount are both milliseconds since boot, so their difference
                     // is the idle time. For example, TickCount 90000 and dwTime 30000 give 60
-                    // seconds.
-                    return DateTime.Now.Subtract(TimeSpan.FromMilliseconds(Environment.TickCount - (long)plii.dwTime));
+                    // seconds. Both are taken as unsigned, so the difference stays right after
+                    // TickCount wraps past int.MaxValue.
+                    return DateTime.Now.Subtract(TimeSpan.FromMilliseconds((uint)Environment.TickCount - plii.dwTime));
                 }
                 else
                 {

@@ -38,7 +38,7 @@ namespace ISIM
             {
                 // Item i in the list box stands for files[i]; saveButton_Click relies on that
                 // order.
-                this.filesListBox.Items.Add((this.files[i].P_FILENAME + "( " + Global.Converter.FormatSize(int.Parse(files[i].P_FILESIZE)) + " )"), true);
+                this.filesListBox.Items.Add((this.files[i].P_FILENAME + "( " + Global.Converter.FormatSize(long.Parse(files[i].P_FILESIZE)) + " )"), true);
             }
             
         }
@@ -81,7 +81,7 @@ namespace ISIM
                     if (this.filesListBox.GetItemChecked(i) && targetPath != null)
                     {
                         files[i].Accept(targetPath);
-                        transferingFilesName += files[i].P_FILENAME + "( " + Global.Converter.FormatSize(int.Parse(files[i].P_FILESIZE)) + " )" + Environment.NewLine;
+                        transferingFilesName += files[i].P_FILENAME + "( " + Global.Converter.FormatSize(long.Parse(files[i].P_FILESIZE)) + " )" + Environment.NewLine;
                     }
                     else
                     {

@@ -63,6 +63,7 @@ namespace ISIM
 
                 DialogResult dialogResult = form.ShowDialog();
                 value = textBox.Text;
+                form.Dispose();
                 return dialogResult;
             }
 
@@ -114,6 +115,7 @@ namespace ISIM
                 DialogResult dialogResult = form.ShowDialog();
                 value = textBox.Text;
                 value2 = textBox2.Text;
+                form.Dispose();
                 return dialogResult;
             }
         }

@@ -64,7 +64,7 @@ namespace ISIM
                     nove[i] = Sklonuj(vse[i]);
                 return String.Join(" ", nove);
             }
-            else if (String.IsNullOrEmpty(slovo) || slovo.Length < 1)
+            else if (String.IsNullOrEmpty(slovo) || slovo.Trim().Length < 1)
                 return string.Empty;
             else
             {

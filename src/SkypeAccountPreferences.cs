@@ -38,9 +38,10 @@ namespace ISIM
             this.changeAvatar.Text = Global.LangManager.Translate("change");
             this.saveBT.Text = Global.LangManager.Translate("save");
 
-            // P_AVATAR_IMAGE must not be null. The stream stays open because GDI+ reads from it
-            // for as long as the image lives.
-            this.avatar.Image = Image.FromStream(new MemoryStream(account.P_AVATAR_IMAGE));
+            // An account with no avatar leaves the box empty. The stream stays open because GDI+
+            // reads from it for as long as the image lives.
+            if (account.P_AVATAR_IMAGE != null && account.P_AVATAR_IMAGE.Length > 0)
+                this.avatar.Image = Image.FromStream(new MemoryStream(account.P_AVATAR_IMAGE));
             this.fullName.Text = account.P_FULLNAME;
             this.email.Text = account.P_EMAILS;
             this.webSite.Text = account.P_HOMEPAGE;
@@ -50,11 +51,14 @@ namespace ISIM
         private void saveBT_Click(object sender, EventArgs e)
         {
             MemoryStream avatarStream = new MemoryStream();
-            // The avatar is always re-encoded as JPEG, whatever format it was loaded from.
-            // avatar.Image must be set at this point.
-            this.avatar.Image.Save(avatarStream, System.Drawing.Imaging.ImageFormat.Jpeg);
-            // The numbers are the SkypeKit property ids these setters take, passed as they stand.
-            this.account.SetBinProperty(37, avatarStream.ToArray());
+            // The avatar is always re-encoded as JPEG, whatever format it was loaded from. With
+            // no avatar, none is written.
+            if (this.avatar.Image != null)
+            {
+                this.avatar.Image.Save(avatarStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                // The numbers are the SkypeKit property ids these setters take, passed as they stand.
+                this.account.SetBinProperty(37, avatarStream.ToArray());
+            }
             this.account.SetStrProperty(5, this.fullName.Text);
             this.account.SetStrProperty(16, this.email.Text);
             this.account.SetStrProperty(17, this.webSite.Text);
@@ -71,8 +75,11 @@ namespace ISIM
             newAvatar.Multiselect = false;
             if (newAvatar.ShowDialog() == DialogResult.OK)
             {
-                // Image.FromFile keeps the file locked until the image is disposed.
+                // Image.FromFile keeps the file locked until the image is disposed, so the one it
+                // replaces is disposed.
+                Image oldAvatar = this.avatar.Image;
                 this.avatar.Image = Image.FromFile(newAvatar.FileName);
+                if (oldAvatar != null) oldAvatar.Dispose();
             }
         }
 

@@ -38,6 +38,7 @@ namespace ISIM
             // placeholder text
             if (!String.IsNullOrEmpty(this.PlaceHolder) && this.Text.Length == 0)
                 g.DrawString(this.PlaceHolder, this.Font, Brushes.Gray, 0, 0);
+            g.Dispose();
         }
     }
 }

@@ -31,12 +31,13 @@ namespace ISIM.Tests
         }
 
         /// <summary>
-        /// Publishes user2's vCard with this full name and a picture; null clears it.
+        /// Publishes user2's vCard with this full name (none when empty) and a picture; null
+        /// clears it.
         /// </summary>
         public void PublishVcard(string fullName)
         {
             string photo = Convert.ToBase64String(System.IO.File.ReadAllBytes(Global.appRunPath + "graphics/awayIcon.png"));
-            connection.Send("<iq type='set' id='vcard'><vCard xmlns='vcard-temp'>" + (fullName == null ? "" : "<FN>" + fullName + "</FN><PHOTO><TYPE>image/png</TYPE><BINVAL>" + photo + "</BINVAL></PHOTO>") + "</vCard></iq>");
+            connection.Send("<iq type='set' id='vcard'><vCard xmlns='vcard-temp'>" + (fullName == null ? "" : (fullName == "" ? "" : "<FN>" + fullName + "</FN>") + "<PHOTO><TYPE>image/png</TYPE><BINVAL>" + photo + "</BINVAL></PHOTO>") + "</vCard></iq>");
         }
 
         public void Send(string to, string text)

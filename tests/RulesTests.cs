@@ -99,7 +99,8 @@ namespace ISIM.Tests
         [InlineData(1023, "1023 Bytes")]
         [InlineData(1536, "1.5 kB")]
         [InlineData(5 * 1024 * 1024, "5 MB")]
-        public void SizeFormatting(int size, string text)
+        [InlineData(3L * 1024 * 1024 * 1024, "3 GB")]
+        public void SizeFormatting(long size, string text)
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
             Assert.Equal(text, Global.Converter.FormatSize(size));

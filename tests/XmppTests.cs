@@ -38,6 +38,17 @@ namespace ISIM.Tests
         {
             using (XmppPeer peer = new XmppPeer("gmail.com"))
             {
+                // A picture with no full name keeps the roster's name. The message after it is
+                // read once the vCard is handled.
+                peer.PublishVcard("");
+                App.LogIn(google: "user1@gmail.com");
+                App.Until(() => Global.Converter.AvatarExists("user2@gmail.com"), "the picture");
+                peer.Send("user1@gmail.com", "after the picture");
+                App.Until(() => Global.ISIMFunctions.LoadConversation("user2@gmail.com", 1).Contains("after the picture"), "the message");
+                Assert.Equal("user2", App.Item("user2@gmail.com").contact.name);
+                App.Ui(() => Global.OpenForms.chatForm.Close());
+                App.LogOut();
+
                 peer.PublishVcard("Petr Novák");
                 App.LogIn(google: "user1@gmail.com");
                 try
