@@ -75,7 +75,7 @@ namespace ISIM
             }
             this.transferProgress.Value = percentages;
             // Shows "transferred/total (rate/s )".
-            this.fileSizeLabel.Text = Global.Converter.FormatSize(long.Parse(this.transferInfo.P_BYTESTRANSFERRED)) + "/" + Global.Converter.FormatSize(long.Parse(this.transferInfo.P_FILESIZE)) + " (" + Global.Converter.FormatSize((int)this.transferInfo.P_BYTESPERSECOND) + "/s )";
+            this.fileSizeLabel.Text = Global.Converter.FormatSize(long.Parse(this.transferInfo.P_BYTESTRANSFERRED)) + "/" + Global.Converter.FormatSize(long.Parse(this.transferInfo.P_FILESIZE)) + " (" + Global.Converter.FormatSize(this.transferInfo.P_BYTESPERSECOND) + "/s )";
             this.transferStatusLabel.Text = this.transferInfo.P_STATUS.ToString();
         }
 

@@ -220,7 +220,7 @@ namespace ISIM
                                 // button is flashed instead.
                                 if (GetForegroundWindow() != Global.OpenForms.chatForm.Handle)
                                 {
-                                    FlashWindow.Flash((Form)Global.OpenForms.chatForm);
+                                    FlashWindow.Flash(Global.OpenForms.chatForm);
                                 }
                             }
                         });
@@ -245,7 +245,7 @@ namespace ISIM
                             {
                                 if (GetForegroundWindow() != Global.OpenForms.chatForm.Handle)
                                 {
-                                    FlashWindow.Flash((Form)Global.OpenForms.chatForm);
+                                    FlashWindow.Flash(Global.OpenForms.chatForm);
                                 }
                             }
                         });
@@ -599,7 +599,7 @@ namespace ISIM
                                     {
                                         if (!Global.settingsDictionary["contactNames"].ContainsKey(contactId))
                                         {
-                                            RenameContact((Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact, vc.Fullname.ToString());
+                                            RenameContact((Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact, vc.Fullname);
                                         }
                                         (Global.OpenForms.mainForm.contactListView.Items[contactId] as ContactListViewItem).contact.name = vc.Fullname;
                                     }
@@ -706,7 +706,7 @@ namespace ISIM
                             // Seek is not hidden by text already decoded.
                             sr.DiscardBufferedData();
 
-                            if (prevChar == (Convert.ToInt32('\n')))
+                            if (prevChar == '\n')
                             {
                                 // Each saved entry ends in a newline, so the final newline is
                                 // counted too. For "a\nb\n" with rowsCount 1, the scan stops after

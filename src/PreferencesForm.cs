@@ -158,11 +158,11 @@ namespace ISIM
 
             Global.ChangeISIMsettings("autoConnect", AutoConnectChBox.Checked.ToString());
 
-            Global.ChangeISIMsettings("jabberXmppPort", this.loginFormXmpp.portTextBox.Text.ToString());
-            Global.ChangeISIMsettings("jabberBoshPort", this.loginFormXmpp.portBoshTextBox.Text.ToString());
+            Global.ChangeISIMsettings("jabberXmppPort", this.loginFormXmpp.portTextBox.Text);
+            Global.ChangeISIMsettings("jabberBoshPort", this.loginFormXmpp.portBoshTextBox.Text);
 
-            Global.ChangeISIMsettings("fontName", this.FontNameLbl.Text.ToString());
-            Global.ChangeISIMsettings("fontSize", this.FontSizeLbl.Text.ToString());
+            Global.ChangeISIMsettings("fontName", this.FontNameLbl.Text);
+            Global.ChangeISIMsettings("fontSize", this.FontSizeLbl.Text);
 
             // Closing by Dispose skips FormClosing handlers. Global.OpenForms.preferencesForm
             // still refers to this disposed form afterwards.
