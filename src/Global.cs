@@ -1178,8 +1178,7 @@ namespace ISIM
                         });
                         return;
                     }
-                    ISIM.ShowDialogs.MessageDialog tmp = new ISIM.ShowDialogs.MessageDialog(id);
-                    tmp.Show(message, title, icon);
+                    new ISIM.ShowDialogs.MessageDialog(id).Show(message, title, icon);
                 });
             }
 

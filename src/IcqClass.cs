@@ -66,14 +66,12 @@ namespace ISIM
 
         void messaging_MessageReceived(IcqSharp.Base.Message message)
         {
-            MethodInvoker mi = null;
             Console.WriteLine(message.Text);
             // Empty messages and messages made only of spaces are dropped.
             if (message.Text!=null && message.Text.Replace(" ", "").Length > 0)
             {
-                MainForm f = Global.OpenForms.mainForm;
-                if (mi == null)
-                    mi = new MethodInvoker(() =>
+                // Invoke blocks the receiving thread until the UI has added the message.
+                Global.OpenForms.mainForm.Invoke(new MethodInvoker(() =>
                       {
                           ISIMContact contact = null;
                           // Uses the contact already in the list when there is one, so renames and
@@ -85,9 +83,7 @@ namespace ISIM
 
                           Global.ISIMFunctions.AddChatMessage(contact, message.Text, message.Timestamp, contact.name);
                       }
-                    );
-                // Invoke blocks the receiving thread until the UI has added the message.
-                f.Invoke(mi);
+                    ));
             }
         }
 
