@@ -116,9 +116,9 @@ namespace ISIM
 
 
         [DllImport("kernel32", EntryPoint = "LoadLibrary")]
-        public static extern IntPtr LoadLibrary(string librayName);
+        public static extern IntPtr LoadLibrary(string libraryName);
         [DllImport("kernel32", EntryPoint = "GetProcAddress")]
-        public static extern IntPtr GetProcAddress(IntPtr hwnd, string procedureName);
+        public static extern IntPtr GetProcAddress(IntPtr hModule, string procedureName);
 
         [DllImport("kernel32", EntryPoint = "FreeLibrary")]
         public static extern IntPtr FreeLibrary(IntPtr hModule);
