@@ -10,7 +10,7 @@ using Xunit;
 namespace ISIM.Tests
 {
     /// <summary>
-    /// The rules the first commit's Global, ISIMcontactComparer and SklonovaniCeskychJmen hold.
+    /// The rules Global, ISIMcontactComparer and SklonovaniCeskychJmen hold.
     /// </summary>
     public class RulesTests : AppTest
     {
